@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ranking : MonoBehaviour {
+
+	public static int loadRank = 0;
+
+}
