@@ -95,7 +95,7 @@ public class GameTests {
 			context.Response.Close();
 			return context.Request.RawUrl;
 		});
-		run.nickname = "Ann Lee 王";
+		run.nickname = "Ann & Lee 王";
 		run.nowtime = "20261213";
 		run.yourMoney = 250;
 
@@ -103,7 +103,7 @@ public class GameTests {
 		listener.Stop();
 
 		var query = HttpUtility.ParseQueryString((await received).Split('?')[1]);
-		Assert.Equal(new[] { "3", "Ann Lee 王", "20261213", "250" }, new[] { query["type"], query["name"], query["md5code"], query["score"] });
+		Assert.Equal(new[] { "3", "Ann & Lee 王", "20261213", "250" }, new[] { query["type"], query["name"], query["md5code"], query["score"] });
 		Assert.DoesNotContain("error", output);
 		Assert.Equal(0, uprank.loadRank2);
 		Assert.Equal(1, ranking.loadRank);
