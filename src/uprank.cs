@@ -31,6 +31,7 @@ public class uprank : MonoBehaviour {
 		{
 			print( "There was an error posting the high score: " + hs_post.error );
 		}
+		hs_post.Dispose();
 	}
 
 }

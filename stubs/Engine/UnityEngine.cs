@@ -62,13 +62,14 @@ namespace UnityEngine {
 		}
 	}
 
-	// The constructor completes a real HTTP GET.
-	public class WWW {
+	// The constructor completes a real HTTP GET; Dispose releases its response.
+	public class WWW : IDisposable {
 		static readonly HttpClient client = new HttpClient();
+		HttpResponseMessage response;
 
 		public WWW(string url) {
 			try {
-				HttpResponseMessage response = client.GetAsync(url).GetAwaiter().GetResult();
+				response = client.GetAsync(url).GetAwaiter().GetResult();
 				if (!response.IsSuccessStatusCode) {
 					error = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
@@ -78,6 +79,10 @@ namespace UnityEngine {
 		}
 
 		public string error { get; }
+
+		public void Dispose() {
+			response?.Dispose();
+		}
 
 		public static string EscapeURL(string s, Encoding e) {
 			return HttpUtility.UrlEncode(s, e);
